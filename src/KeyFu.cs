@@ -56,9 +56,9 @@ namespace KeyFu
 		private triggerHoldControl triggerHoldControl1;
 		private void InitializeComponent()
 		{
-            this.triggerRepeatControl1 = new KeyFu.triggerRepeatControl();
-            this.triggerHoldControl1 = new KeyFu.triggerHoldControl();
-            this.doubleTapControl1 = new KeyFu.triggerDoubleTapControl();
+            this.triggerRepeatControl1 = new triggerRepeatControl();
+            this.triggerHoldControl1 = new triggerHoldControl();
+            this.doubleTapControl1 = new triggerDoubleTapControl();
             this.SuspendLayout();
             // 
             // triggerRepeatControl1

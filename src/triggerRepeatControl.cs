@@ -103,7 +103,7 @@ namespace KeyFu
 			this.keyDefinition = new System.Windows.Forms.Panel();
 			this.delayNumericUpDown = new System.Windows.Forms.NumericUpDown();
 			this.delayLabel = new System.Windows.Forms.Label();
-			this.selectKeyComboBox = new KeyFu.vkSelectorComboBox();
+			this.selectKeyComboBox = new vkSelectorComboBox();
 			this.selectKeyLabel = new System.Windows.Forms.Label();
 			this.mainGroupBox.SuspendLayout();
 			this.testPanel.SuspendLayout();

@@ -1,0 +1,107 @@
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+namespace KeyFu
+{
+    using System;
+    using System.Threading;
+    using System.Windows.Forms;
+    using Xunit;
+
+    /// <summary>
+    /// The jobs, through the running main form and the hooks it sets.
+    /// </summary>
+    public class KeyFuTests : IClassFixture<formFixture>
+    {
+        private formFixture fixture;
+
+        public KeyFuTests(formFixture fixture)
+        {
+            this.fixture = fixture;
+        }
+
+        [Fact]
+        public void startShowsEachPanelWithItsTriggerAndKeyList()
+        {
+            Assert.NotEqual(IntPtr.Zero, Program.appUser32HMod);
+            fixture.run(() =>
+            {
+                Assert.True(fixture.form.Visible);
+                Assert.NotNull(((triggerDoubleTapControl)fixture.form.Controls["doubleTapControl1"]).trigger);
+                Assert.NotNull(((triggerHoldControl)fixture.form.Controls["triggerHoldControl1"]).trigger);
+                Assert.NotNull(((triggerRepeatControl)fixture.form.Controls["triggerRepeatControl1"]).trigger);
+                foreach (string panel in new string[] { "doubleTapControl1", "triggerHoldControl1", "triggerRepeatControl1" })
+                {
+                    ComboBox keyBox = fixture.find<ComboBox>(panel, "selectKeyComboBox");
+                    Assert.Equal("0x41    A", keyBox.Items[0x41]);
+                    Assert.Equal("0xFF    Undefined", keyBox.Items[0xFF]);
+                }
+            });
+        }
+
+        [Fact]
+        public void releasingAKeyInTheFocusedKeyBoxPicksIt()
+        {
+            triggerDoubleTapControl panel = (triggerDoubleTapControl)fixture.form.Controls["doubleTapControl1"];
+            ComboBox keyBox = fixture.find<ComboBox>("doubleTapControl1", "selectKeyComboBox");
+            fixture.run(() => keyBox.Focus());
+
+            fixture.key(0x74, true);
+            Assert.Equal(0x74, keyBox.SelectedIndex);
+            Assert.Equal(0x74, panel.trigger.trgKey);
+            fixture.key(0x41, true);
+            Assert.Equal(0x41, keyBox.SelectedIndex);
+
+            // A left-button release is the click into the box, not a pick.
+            fixture.run(() => WinAPI.mouse_event(WinAPI.MOUSEEVENTF_LEFTUP, 0, 0, 0, IntPtr.Zero));
+            Assert.Equal(0x41, keyBox.SelectedIndex);
+            Assert.Equal(0x41, panel.trigger.trgKey);
+        }
+
+        [Fact]
+        public void holdPassesTheKeyOnlyOnceHeldForTheDelay()
+        {
+            fixture.run(() =>
+            {
+                fixture.find<ComboBox>("triggerHoldControl1", "selectKeyComboBox").SelectedIndex = 0x48;
+                ((triggerHoldControl)fixture.form.Controls["triggerHoldControl1"]).delayNumericUpDown.Value = 300;
+                fixture.find<TextBox>("triggerHoldControl1", "testTextBox").Focus();
+            });
+            fixture.clearPassed();
+
+            fixture.tap(0x48);
+            fixture.key(0x48, false);
+            Thread.Sleep(50);
+            fixture.key(0x48, false);
+            Assert.Equal("", fixture.passedOf(0x48));
+
+            Thread.Sleep(400);
+            fixture.key(0x48, false);
+            fixture.key(0x48, true);
+            Assert.Equal("du", fixture.passedOf(0x48));
+        }
+
+        [Fact]
+        public void repeatSendsOwnTapsWhileTheKeyIsHeld()
+        {
+            fixture.run(() =>
+            {
+                fixture.find<ComboBox>("triggerRepeatControl1", "selectKeyComboBox").SelectedIndex = 0x42;
+                ((triggerRepeatControl)fixture.form.Controls["triggerRepeatControl1"]).delayNumericUpDown.Value = 50;
+                fixture.find<TextBox>("triggerRepeatControl1", "testTextBox").Focus();
+            });
+            fixture.clearPassed();
+
+            fixture.key(0x42, false);
+            Thread.Sleep(400);
+            fixture.key(0x42, true);
+            // A tap under way at the release may still arrive; after that, none.
+            Thread.Sleep(100);
+            string released = fixture.passedOf(0x42);
+            Thread.Sleep(300);
+
+            Assert.Matches("^d(DU){3,}", released);
+            Assert.Contains("u", released);
+            Assert.Equal(released, fixture.passedOf(0x42));
+        }
+    }
+}

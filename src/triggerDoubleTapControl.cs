@@ -50,6 +50,7 @@ namespace KeyFu
             // A new handle always gets a fresh trigger, so any settings held by the previous
             // trigger are not carried over.
             this.trigger = new triggerDoubleTapClass();
+            this.doubleTapDelayNumericUpDown_ValueChanged(sender, e);
         }
 
         private void doubleTapControl_HandleDestroyed(object sender, EventArgs e)

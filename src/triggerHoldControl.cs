@@ -21,6 +21,7 @@ namespace KeyFu
         private void triggerHoldControl_HandleCreated(object sender, EventArgs e)
         {
             trigger = new triggerHoldClass();
+            delayNumericUpDown_ValueChanged(sender, e);
         }
 
         private void triggerHoldControl_HandleDestroyed(object sender, EventArgs e)

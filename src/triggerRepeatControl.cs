@@ -30,6 +30,7 @@ namespace KeyFu
 		private void triggerRepeatControl_HandleCreated(object sender, EventArgs e)
 		{
 			this.trigger = new triggerRepeatClass();
+			this.delayNumericUpDown_ValueChanged(sender, e);
 		}
 
 		private void triggerRepeatControl_HandleDestroyed(object sender, EventArgs e)
@@ -52,8 +53,7 @@ namespace KeyFu
 
 		private void delayNumericUpDown_ValueChanged(object sender, EventArgs e)
 		{
-			// The spinner keeps this between 10 and 1000. The initial 50 is set before this
-			// handler is attached, so the trigger never receives it.
+			// The spinner keeps this between 10 and 1000.
 			trigger.trgDelay = (int)this.delayNumericUpDown.Value;
 		}
 

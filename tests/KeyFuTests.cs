@@ -58,6 +58,29 @@ namespace KeyFu
         }
 
         [Fact]
+        public void doubleTapPassesOnlyASecondTapWithinTheDelay()
+        {
+            triggerDoubleTapControl panel = (triggerDoubleTapControl)fixture.form.Controls["doubleTapControl1"];
+            fixture.run(() =>
+            {
+                // The delay on screen is the one in force from the start.
+                Assert.Equal(panel.delayNumericUpDown.Value, panel.trigger.trgDelay);
+                fixture.find<ComboBox>("doubleTapControl1", "selectKeyComboBox").SelectedIndex = 0x41;
+                panel.delayNumericUpDown.Value = 300;
+                fixture.find<TextBox>("doubleTapControl1", "testTextBox").Focus();
+            });
+            fixture.clearPassed();
+
+            fixture.tap(0x41);
+            Assert.Equal("", fixture.passedOf(0x41));
+            fixture.tap(0x41);
+            Assert.Equal("du", fixture.passedOf(0x41));
+            Thread.Sleep(400);
+            fixture.tap(0x41);
+            Assert.Equal("du", fixture.passedOf(0x41));
+        }
+
+        [Fact]
         public void holdPassesTheKeyOnlyOnceHeldForTheDelay()
         {
             fixture.run(() =>

@@ -66,6 +66,7 @@ static struct hook *chains[2];
 static __thread intptr_t messageExtraInfo = 0;
 static Display *display = NULL;
 static tagPOINT cursor = { 0, 0 };
+static char xKeyDown[256];
 
 static uint32_t tick(void)
 {
@@ -132,6 +133,10 @@ static void sendKey(uint32_t vk, int up, uint32_t flags, uintptr_t extraInfo)
 	if (!swallowed && xDisplay() != NULL) {
 		code = XKeysymToKeycode(display, vkToKeysym(vk));
 		if (code != 0) {
+			/* X drops a press of a key it holds; its own repeat is a release and a press. */
+			if (!up && xKeyDown[code])
+				XTestFakeKeyEvent(display, code, False, CurrentTime);
+			xKeyDown[code] = !up;
 			XTestFakeKeyEvent(display, code, !up, CurrentTime);
 			XFlush(display);
 		}

@@ -15,6 +15,7 @@
  * the dispatch. Unlike Windows, which runs a hook on the thread that set it, hooks run on the
  * thread that delivers the input: the input thread, or the caller of keybd_event/mouse_event.
  */
+#define _GNU_SOURCE
 #include <pthread.h>
 #include <stdint.h>
 #include <stdio.h>
@@ -60,7 +61,7 @@ static const struct button buttons[] = {
 	{ "x2", 0x020B, 0x020C, 2, 9, 0x0080, 0x0100 },
 };
 
-static pthread_mutex_t lock;
+static pthread_mutex_t lock = PTHREAD_RECURSIVE_MUTEX_INITIALIZER_NP;
 static pthread_once_t once = PTHREAD_ONCE_INIT;
 static struct hook *chains[2];
 static __thread intptr_t messageExtraInfo = 0;
@@ -203,14 +204,10 @@ static void *inputThread(void *unused)
 	return NULL;
 }
 
-static void init(void)
+static void startInput(void)
 {
-	pthread_mutexattr_t attr;
 	pthread_t thread;
 
-	pthread_mutexattr_init(&attr);
-	pthread_mutexattr_settype(&attr, PTHREAD_MUTEX_RECURSIVE);
-	pthread_mutex_init(&lock, &attr);
 	if (pthread_create(&thread, NULL, inputThread, NULL) == 0)
 		pthread_detach(thread);
 }
@@ -228,7 +225,7 @@ void *SetWindowsHookExA(int idHook, HOOKPROC lpfn, void *hmod, unsigned int dwTh
 		SetLastError(ERROR_HOOK_NEEDS_HMOD);
 		return NULL;
 	}
-	pthread_once(&once, init);
+	pthread_once(&once, startInput);
 	h = malloc(sizeof(*h));
 	h->idHook = idHook;
 	h->proc = lpfn;
@@ -256,7 +253,6 @@ int UnhookWindowsHookEx(void *hhk)
 {
 	struct hook **link;
 
-	pthread_once(&once, init);
 	pthread_mutex_lock(&lock);
 	link = findHook(hhk);
 	if (link != NULL)
@@ -275,7 +271,6 @@ intptr_t CallNextHookEx(void *hhk, int nCode, uintptr_t wParam, intptr_t lParam)
 	struct hook **link;
 	intptr_t result = 0;
 
-	pthread_once(&once, init);
 	pthread_mutex_lock(&lock);
 	link = findHook(hhk);
 	if (link != NULL && (*link)->next != NULL)
@@ -294,7 +289,6 @@ intptr_t SetMessageExtraInfo(intptr_t lParam)
 void keybd_event(unsigned char bVk, unsigned char bScan, unsigned int dwFlags, uintptr_t dwExtraInfo)
 {
 	(void)bScan;
-	pthread_once(&once, init);
 	sendKey(bVk, (dwFlags & KEYEVENTF_KEYUP) != 0, LLKHF_INJECTED, dwExtraInfo);
 }
 
@@ -303,7 +297,6 @@ void mouse_event(unsigned int dwFlags, int dx, int dy, unsigned int dwData, uint
 {
 	size_t i;
 
-	pthread_once(&once, init);
 	if (dwFlags & MOUSEEVENTF_MOVE) {
 		pthread_mutex_lock(&lock);
 		if (!(dwFlags & MOUSEEVENTF_ABSOLUTE))

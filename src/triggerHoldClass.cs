@@ -42,7 +42,6 @@ namespace KeyFu
                     if (!isHeld)
                     {
                         isHeld = true;
-                        holdPassed = false;
                         holdStartTime = eventData.getTimestamp();
                     }
 

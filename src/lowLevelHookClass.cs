@@ -2,6 +2,7 @@ namespace KeyFu
 {
     using System;
     using System.Runtime.InteropServices;
+    using System.Threading;
 
     /// <summary>
     /// One low level hook, keyboard or mouse. Each event is raised as lowLevelEvent; a non-zero
@@ -17,6 +18,9 @@ namespace KeyFu
         private IntPtr hHook = IntPtr.Zero;
         // Kept here so that the delegate handed to SetWindowsHookEx is not collected.
         private WinAPI.HOOKPROC hookProc = null;
+        // Windows calls a hook on the thread that set it, through that thread's message loop.
+        private Thread hookThread = null;
+        private SynchronizationContext hookContext = null;
 
         /// <summary>
         /// The error goes out in hex, as in Program.loadUser32.
@@ -24,6 +28,8 @@ namespace KeyFu
         internal void start(int hookType)
         {
             this.hookType = hookType;
+            hookThread = Thread.CurrentThread;
+            hookContext = SynchronizationContext.Current;
             hookProc = new WinAPI.HOOKPROC(hookCallback);
             hHook = WinAPI.SetWindowsHookEx(hookType, hookProc, Program.appUser32HMod, 0);
             if (hHook == IntPtr.Zero)
@@ -42,6 +48,28 @@ namespace KeyFu
             }
         }
 
+        /// <summary>
+        /// Raises lowLevelEvent on the thread that set the hook, through its context, when the call
+        /// comes on another thread. As on Windows, a hook whose thread does not answer within
+        /// Program.lowLevelHooksTimeout, such as one whose message loop has ended, hands the event on.
+        /// </summary>
+        private int raiseOnHookThread(object[] parameters)
+        {
+            if ((hookContext == null) || (Thread.CurrentThread == hookThread))
+            {
+                return Program.raiseIntEvent(lowLevelEvent, parameters);
+            }
+
+            int result = 0;
+            ManualResetEventSlim answered = new ManualResetEventSlim(false);
+            hookContext.Post(delegate
+            {
+                result = Program.raiseIntEvent(lowLevelEvent, parameters);
+                answered.Set();
+            }, null);
+            return answered.Wait(Program.lowLevelHooksTimeout) ? result : 0;
+        }
+
         private IntPtr hookCallback(int nCode, IntPtr wParam, IntPtr lParam)
         {
             if (nCode >= 0)
@@ -58,7 +86,7 @@ namespace KeyFu
                     eventData.kbData = (WinAPI.tagKBDLLHOOKSTRUCT)Marshal.PtrToStructure(lParam, typeof(WinAPI.tagKBDLLHOOKSTRUCT));
                 }
 
-                int result = Program.raiseIntEvent(lowLevelEvent, new object[] { eventData });
+                int result = raiseOnHookThread(new object[] { eventData });
                 if (result != 0)
                 {
                     return new IntPtr(result);

@@ -11,9 +11,11 @@
  *   move <x> <y>
  *   sleep <ms>
  * An event that no hook swallows goes on to the X display ($DISPLAY) through XTest, so it reaches
- * the focused window; each event is reported on standard error. One mutex guards the chains and
- * the dispatch. Unlike Windows, which runs a hook on the thread that set it, hooks run on the
- * thread that delivers the input: the input thread, or the caller of keybd_event/mouse_event.
+ * the focused window; each event is reported on standard error. A down of a key that X holds goes
+ * to X as a release and a press, as X's own repeat does. One mutex guards the chains and the X
+ * display, and no hook runs under it. A hook is called on the thread that delivers the input: the
+ * input thread, or the caller of keybd_event/mouse_event. KeyFu's hook class hands the call on to
+ * the thread that set the hook, where Windows runs it.
  */
 #define _GNU_SOURCE
 #include <pthread.h>
@@ -49,7 +51,7 @@ typedef struct { int32_t x, y; } tagPOINT;
 typedef struct { uint32_t vkCode, scanCode, flags, time; uintptr_t dwExtraInfo; } tagKBDLLHOOKSTRUCT;
 typedef struct { tagPOINT pt; uint32_t mouseData, flags, time; uintptr_t dwExtraInfo; } tagMSLLHOOKSTRUCT;
 
-struct hook { int idHook; HOOKPROC proc; struct hook *next; };
+struct hook { int idHook; HOOKPROC proc; struct hook *next; int calls, removed; };
 
 /* One mouse button: its name on an input line, its messages, X button and mouse_event flags. */
 struct button { const char *name; unsigned int down, up, xButton, x, downFlag, upFlag; };
@@ -116,11 +118,32 @@ static KeySym vkToKeysym(unsigned int vk)
 	return NoSymbol;
 }
 
+/* Runs hook h, or hands on when h is NULL. Called with the lock held, which the hook runs
+ * without; a hook removed meanwhile is freed once no call of it is under way. */
+static intptr_t runHook(struct hook *h, int nCode, uintptr_t wParam, intptr_t lParam)
+{
+	intptr_t result = 0;
+
+	if (h != NULL) {
+		h->calls++;
+		pthread_mutex_unlock(&lock);
+		result = h->proc(nCode, wParam, lParam);
+		pthread_mutex_lock(&lock);
+		if (--h->calls == 0 && h->removed)
+			free(h);
+	}
+	return result;
+}
+
 /* Runs the event through its chain; non-zero when a hook swallowed it. */
 static intptr_t runChain(int idHook, unsigned int message, void *data)
 {
-	struct hook *first = chains[idHook - WH_KEYBOARD_LL];
-	return first != NULL ? first->proc(0, message, (intptr_t)data) : 0;
+	intptr_t result;
+
+	pthread_mutex_lock(&lock);
+	result = runHook(chains[idHook - WH_KEYBOARD_LL], 0, message, (intptr_t)data);
+	pthread_mutex_unlock(&lock);
+	return result;
 }
 
 static void sendKey(uint32_t vk, int up, uint32_t flags, uintptr_t extraInfo)
@@ -129,8 +152,8 @@ static void sendKey(uint32_t vk, int up, uint32_t flags, uintptr_t extraInfo)
 	intptr_t swallowed;
 	KeyCode code;
 
-	pthread_mutex_lock(&lock);
 	swallowed = runChain(WH_KEYBOARD_LL, up ? WM_KEYUP : WM_KEYDOWN, &data);
+	pthread_mutex_lock(&lock);
 	if (!swallowed && xDisplay() != NULL) {
 		code = XKeysymToKeycode(display, vkToKeysym(vk));
 		if (code != 0) {
@@ -158,7 +181,9 @@ static void sendMouse(const struct button *b, int up, int32_t x, int32_t y, uint
 		cursor = data.pt;
 	else
 		data.pt = cursor;
+	pthread_mutex_unlock(&lock);
 	swallowed = runChain(WH_MOUSE_LL, b ? (up ? b->up : b->down) : WM_MOUSEMOVE, &data);
+	pthread_mutex_lock(&lock);
 	if (!swallowed && xDisplay() != NULL) {
 		if (b != NULL)
 			XTestFakeButtonEvent(display, b->x, !up, CurrentTime);
@@ -226,7 +251,7 @@ void *SetWindowsHookExA(int idHook, HOOKPROC lpfn, void *hmod, unsigned int dwTh
 		return NULL;
 	}
 	pthread_once(&once, startInput);
-	h = malloc(sizeof(*h));
+	h = calloc(1, sizeof(*h));
 	h->idHook = idHook;
 	h->proc = lpfn;
 	pthread_mutex_lock(&lock);
@@ -255,14 +280,18 @@ int UnhookWindowsHookEx(void *hhk)
 
 	pthread_mutex_lock(&lock);
 	link = findHook(hhk);
-	if (link != NULL)
+	if (link != NULL) {
 		*link = ((struct hook *)hhk)->next;
+		if (((struct hook *)hhk)->calls > 0)
+			((struct hook *)hhk)->removed = 1;
+		else
+			free(hhk);
+	}
 	pthread_mutex_unlock(&lock);
 	if (link == NULL) {
 		SetLastError(ERROR_INVALID_HOOK_HANDLE);
 		return 0;
 	}
-	free(hhk);
 	return 1;
 }
 
@@ -273,8 +302,7 @@ intptr_t CallNextHookEx(void *hhk, int nCode, uintptr_t wParam, intptr_t lParam)
 
 	pthread_mutex_lock(&lock);
 	link = findHook(hhk);
-	if (link != NULL && (*link)->next != NULL)
-		result = (*link)->next->proc(nCode, wParam, lParam);
+	result = runHook(link != NULL ? (*link)->next : NULL, nCode, wParam, lParam);
 	pthread_mutex_unlock(&lock);
 	return result;
 }
@@ -296,16 +324,22 @@ void keybd_event(unsigned char bVk, unsigned char bScan, unsigned int dwFlags, u
 void mouse_event(unsigned int dwFlags, int dx, int dy, unsigned int dwData, uintptr_t dwExtraInfo)
 {
 	size_t i;
+	int move = (dwFlags & MOUSEEVENTF_MOVE) != 0;
+	tagPOINT to = { 0, 0 };
 
-	if (dwFlags & MOUSEEVENTF_MOVE) {
-		pthread_mutex_lock(&lock);
-		if (!(dwFlags & MOUSEEVENTF_ABSOLUTE))
-			sendMouse(NULL, 0, cursor.x + dx, cursor.y + dy, LLMHF_INJECTED, dwExtraInfo);
-		else if (xDisplay() != NULL)
-			sendMouse(NULL, 0, (int32_t)((int64_t)dx * DisplayWidth(display, 0) / 65536),
-				(int32_t)((int64_t)dy * DisplayHeight(display, 0) / 65536), LLMHF_INJECTED, dwExtraInfo);
-		pthread_mutex_unlock(&lock);
-	}
+	/* The target is read under the lock; the move's hooks run without it. */
+	pthread_mutex_lock(&lock);
+	if (move && !(dwFlags & MOUSEEVENTF_ABSOLUTE)) {
+		to.x = cursor.x + dx;
+		to.y = cursor.y + dy;
+	} else if (move && xDisplay() != NULL) {
+		to.x = (int32_t)((int64_t)dx * DisplayWidth(display, 0) / 65536);
+		to.y = (int32_t)((int64_t)dy * DisplayHeight(display, 0) / 65536);
+	} else
+		move = 0;
+	pthread_mutex_unlock(&lock);
+	if (move)
+		sendMouse(NULL, 0, to.x, to.y, LLMHF_INJECTED, dwExtraInfo);
 	for (i = 0; i < 4; i++) {
 		const struct button *b = &buttons[i == 3 ? (dwData == 2 ? 4 : 3) : i];
 		if (dwFlags & b->downFlag)

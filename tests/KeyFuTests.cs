@@ -43,18 +43,61 @@ namespace KeyFu
         {
             triggerDoubleTapControl panel = (triggerDoubleTapControl)fixture.form.Controls["doubleTapControl1"];
             ComboBox keyBox = fixture.find<ComboBox>("doubleTapControl1", "selectKeyComboBox");
-            fixture.run(() => keyBox.Focus());
+            bool pickedOnFormThread = true;
+            EventHandler picked = (sender, e) => pickedOnFormThread &= !keyBox.InvokeRequired;
+            fixture.run(() =>
+            {
+                keyBox.Focus();
+                keyBox.SelectedIndexChanged += picked;
+            });
 
-            fixture.key(0x74, true);
+            // The releases come from this thread, as from the input device; the pick is made on
+            // the form's thread, which set the hooks.
+            WinAPI.keybd_event(0x74, 0, WinAPI.KEYEVENTF_KEYUP, IntPtr.Zero);
             Assert.Equal(0x74, keyBox.SelectedIndex);
             Assert.Equal(0x74, panel.trigger.trgKey);
-            fixture.key(0x41, true);
+            WinAPI.keybd_event(0x41, 0, WinAPI.KEYEVENTF_KEYUP, IntPtr.Zero);
             Assert.Equal(0x41, keyBox.SelectedIndex);
 
             // A left-button release is the click into the box, not a pick.
-            fixture.run(() => WinAPI.mouse_event(WinAPI.MOUSEEVENTF_LEFTUP, 0, 0, 0, IntPtr.Zero));
+            WinAPI.mouse_event(WinAPI.MOUSEEVENTF_LEFTUP, 0, 0, 0, IntPtr.Zero);
+            fixture.run(() => keyBox.SelectedIndexChanged -= picked);
             Assert.Equal(0x41, keyBox.SelectedIndex);
             Assert.Equal(0x41, panel.trigger.trgKey);
+            Assert.True(pickedOnFormThread);
+        }
+
+        /// <summary>
+        /// A context whose thread takes no calls, as once its message loop has ended.
+        /// </summary>
+        private class noCallsContext : SynchronizationContext
+        {
+            public override void Post(SendOrPostCallback d, object state)
+            {
+            }
+        }
+
+        [Fact]
+        public void aHookWhoseThreadTakesNoCallsHandsTheEventOn()
+        {
+            lowLevelHookClass hook = new lowLevelHookClass();
+            bool called = false;
+            hook.lowLevelEvent += (eventData) => { called = true; return 1; };
+            Thread hookThread = new Thread(() =>
+            {
+                SynchronizationContext.SetSynchronizationContext(new noCallsContext());
+                hook.start(WinAPI.WH_KEYBOARD_LL);
+            });
+            hookThread.Start();
+            hookThread.Join();
+            // No Key box has the focus, so none picks the release.
+            fixture.run(() => fixture.find<TextBox>("triggerHoldControl1", "testTextBox").Focus());
+            fixture.clearPassed();
+
+            WinAPI.keybd_event(0x4E, 0, WinAPI.KEYEVENTF_KEYUP, IntPtr.Zero);
+            hook.stop();
+            Assert.False(called);
+            Assert.Equal("u", fixture.passedOf(0x4E));
         }
 
         [Fact]

@@ -12,10 +12,12 @@
  *   sleep <ms>
  * An event that no hook swallows goes on to the X display ($DISPLAY) through XTest, so it reaches
  * the focused window; each event is reported on standard error. A down of a key that X holds goes
- * to X as a release and a press, as X's own repeat does. One mutex guards the chains and the X
- * display, and no hook runs under it. A hook is called on the thread that delivers the input: the
- * input thread, or the caller of keybd_event/mouse_event. KeyFu's hook class hands the call on to
- * the thread that set the hook, where Windows runs it.
+ * to X as a release and a press, as X's own repeat does. A swallowed release of a button that X
+ * holds still goes to X, so that the Mono window that got the press lets go of the pointer; on
+ * Windows no window holds it. One mutex guards the chains and the X display, and no hook runs
+ * under it. A hook is called on the thread that delivers the input: the input thread, or the
+ * caller of keybd_event/mouse_event. KeyFu's hook class hands the call on to the thread that set
+ * the hook, where Windows runs it.
  */
 #define _GNU_SOURCE
 #include <pthread.h>
@@ -70,6 +72,7 @@ static __thread intptr_t messageExtraInfo = 0;
 static Display *display = NULL;
 static tagPOINT cursor = { 0, 0 };
 static char xKeyDown[256];
+static char xButtonDown[10];
 
 static uint32_t tick(void)
 {
@@ -184,10 +187,12 @@ static void sendMouse(const struct button *b, int up, int32_t x, int32_t y, uint
 	pthread_mutex_unlock(&lock);
 	swallowed = runChain(WH_MOUSE_LL, b ? (up ? b->up : b->down) : WM_MOUSEMOVE, &data);
 	pthread_mutex_lock(&lock);
-	if (!swallowed && xDisplay() != NULL) {
-		if (b != NULL)
+	/* A swallowed release of a button that X holds still goes to X, to end X's pointer grab. */
+	if ((!swallowed || (b != NULL && up && xButtonDown[b->x])) && xDisplay() != NULL) {
+		if (b != NULL) {
+			xButtonDown[b->x] = !up;
 			XTestFakeButtonEvent(display, b->x, !up, CurrentTime);
-		else
+		} else
 			XTestFakeMotionEvent(display, -1, x, y, CurrentTime);
 		XFlush(display);
 	}

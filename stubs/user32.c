@@ -20,6 +20,7 @@
  * the hook, where Windows runs it.
  */
 #define _GNU_SOURCE
+#include <errno.h>
 #include <pthread.h>
 #include <stdint.h>
 #include <stdio.h>
@@ -226,7 +227,8 @@ static void *inputThread(void *unused)
 			sendMouse(NULL, 0, x, y, 0, 0);
 		} else if (sscanf(line, "sleep %d", &x) == 1) {
 			struct timespec pause = { x / 1000, (x % 1000) * 1000000L };
-			nanosleep(&pause, NULL);
+			while (nanosleep(&pause, &pause) == -1 && errno == EINTR)
+				;
 		} else if (line[strspn(line, " \t\r\n")] != '\0') {
 			fprintf(stderr, "user32: not an input line: %s", line);
 		}

@@ -134,12 +134,14 @@ namespace KeyFu
 		/// </summary>
 		private static void checkRegistry()
 		{
-			RegistryKey deskClrs = Registry.CurrentUser.OpenSubKey(@"Control Panel\Desktop", true);
-			int readRegValue = (int)deskClrs.GetValue("LowLevelHooksTimeout", 0);
-			if (readRegValue < lowLevelHooksTimeout)
+			using (RegistryKey deskClrs = Registry.CurrentUser.OpenSubKey(@"Control Panel\Desktop", true))
 			{
-				deskClrs.SetValue("LowLevelHooksTimeout", lowLevelHooksTimeout, RegistryValueKind.DWord);
-				MessageBox.Show("KeyFu had to update the registry to allow a reasonable wait-time on low level keyboard and mouse hooks.  You will need to log out and back in, or just restart your computer for this change to take effect.", "Registry updated by KeyFu");
+				int readRegValue = (int)deskClrs.GetValue("LowLevelHooksTimeout", 0);
+				if (readRegValue < lowLevelHooksTimeout)
+				{
+					deskClrs.SetValue("LowLevelHooksTimeout", lowLevelHooksTimeout, RegistryValueKind.DWord);
+					MessageBox.Show("KeyFu had to update the registry to allow a reasonable wait-time on low level keyboard and mouse hooks.  You will need to log out and back in, or just restart your computer for this change to take effect.", "Registry updated by KeyFu");
+				}
 			}
 
 		}

@@ -55,9 +55,12 @@ namespace KeyFu
             // 0xFF marks all 256 codes down, 0x00 all up.
             byte tempValue = (byte)(value ? 0xFF : 0x00);
             
-            for (int i = 0; i < vKeys.Length; i++)
+            lock (syncObject)
             {
-                vKeys[i] = tempValue;
+                for (int i = 0; i < vKeys.Length; i++)
+                {
+                    vKeys[i] = tempValue;
+                }
             }
         }
 
@@ -98,9 +101,12 @@ namespace KeyFu
 
         internal void reset()
         {
-            for (int i = 0; i < vKeys.Length; i++)
+            lock (syncObject)
             {
-                vKeys[i] = 0x00;
+                for (int i = 0; i < vKeys.Length; i++)
+                {
+                    vKeys[i] = 0x00;
+                }
             }
         }
 

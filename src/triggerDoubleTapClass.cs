@@ -57,6 +57,16 @@ namespace KeyFu
             return result;
         }
 
+        /// <summary>
+        /// Removes both hooks, for a trigger that is no longer used, without waiting for the
+        /// finalizer.
+        /// </summary>
+        internal void stop()
+        {
+            kbHook.stop();
+            msHook.stop();
+        }
+
         ~triggerDoubleTapClass()
         {
             kbHook.stop();

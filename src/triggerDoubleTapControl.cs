@@ -47,32 +47,33 @@ namespace KeyFu
 
         private void triggerDoubleTapControl_HandleCreated(object sender, EventArgs e)
         {
-            // A new handle always gets a fresh trigger, so any settings held by the previous
-            // trigger are not carried over.
+            // A new handle always gets a fresh trigger, which takes the key and delay shown.
             this.trigger = new triggerDoubleTapClass();
+            this.doubleTapKeyComboBox_SelectedIndexChanged(sender, e);
             this.doubleTapDelayNumericUpDown_ValueChanged(sender, e);
         }
 
         private void doubleTapControl_HandleDestroyed(object sender, EventArgs e)
         {
 
+            this.trigger.stop();
             this.trigger = null;
             GC.Collect();
         }
 
         /// <summary>
-        /// The combo box index is used directly as the vkCode, so entry 0x41 "A" sits at index 65.
-        /// Index 0 ("None") and -1 (nothing selected) are skipped, which leaves the previous key in
-        /// place.
+        /// The list repeats the 256 codes, so the vkCode is the combo box index modulo 256: entry
+        /// 0x41 "A" sits at index 65, 321 and 577. "None" (code 0) and -1 (nothing selected) are
+        /// skipped, which leaves the previous key in place.
         /// </summary>
         private void doubleTapKeyComboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
 
-            // get the actual vkCode number selected in combo box, which is the same as the index values
-            if (selectKeyComboBox.SelectedIndex > 0)
+            // get the actual vkCode number selected in combo box, which is the index modulo 256
+            if (selectKeyComboBox.SelectedIndex % 256 > 0)
             {
                 //assign captured vkCode to trigger
-                trigger.trgKey = (ushort)this.selectKeyComboBox.SelectedIndex; // assign the selected vkcode to the trigger
+                trigger.trgKey = (ushort)(this.selectKeyComboBox.SelectedIndex % 256); // assign the selected vkcode to the trigger
 
             }
 

@@ -21,11 +21,13 @@ namespace KeyFu
         private void triggerHoldControl_HandleCreated(object sender, EventArgs e)
         {
             trigger = new triggerHoldClass();
+            selectKeyComboBox_SelectedIndexChanged(sender, e);
             delayNumericUpDown_ValueChanged(sender, e);
         }
 
         private void triggerHoldControl_HandleDestroyed(object sender, EventArgs e)
         {
+            trigger.stop();
             trigger = null;
             GC.Collect();
         }

@@ -111,6 +111,17 @@ namespace KeyFu
             }
         }
 
+        /// <summary>
+        /// Stops the taps and removes both hooks, for a trigger that is no longer used, without
+        /// waiting for the finalizer.
+        /// </summary>
+        internal void stop()
+        {
+            stopRepeat();
+            kbHook.stop();
+            msHook.stop();
+        }
+
         ~triggerRepeatClass()
         {
             stopRepeat();

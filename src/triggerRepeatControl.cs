@@ -24,17 +24,18 @@ namespace KeyFu
 		}
 
 		/// <summary>
-		/// A recreated handle gets a new trigger, so settings made on the old one are not copied to
-		/// it.
+		/// A recreated handle gets a new trigger, which takes the key and delay shown.
 		/// </summary>
 		private void triggerRepeatControl_HandleCreated(object sender, EventArgs e)
 		{
 			this.trigger = new triggerRepeatClass();
+			this.selectKeyComboBox_SelectedIndexChanged(sender, e);
 			this.delayNumericUpDown_ValueChanged(sender, e);
 		}
 
 		private void triggerRepeatControl_HandleDestroyed(object sender, EventArgs e)
 		{
+			this.trigger.stop();
 			this.trigger = null;
 			GC.Collect();
 		}

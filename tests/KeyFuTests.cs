@@ -3,6 +3,7 @@
 namespace KeyFu
 {
     using System;
+    using System.Reflection;
     using System.Threading;
     using System.Windows.Forms;
     using Xunit;
@@ -108,7 +109,9 @@ namespace KeyFu
             {
                 // The delay on screen is the one in force from the start.
                 Assert.Equal(panel.delayNumericUpDown.Value, panel.trigger.trgDelay);
-                fixture.find<ComboBox>("doubleTapControl1", "selectKeyComboBox").SelectedIndex = 0x41;
+                // The list holds the codes more than once; an entry past the first 256 names the
+                // same key.
+                fixture.find<ComboBox>("doubleTapControl1", "selectKeyComboBox").SelectedIndex = 0x141;
                 panel.delayNumericUpDown.Value = 300;
                 fixture.find<TextBox>("doubleTapControl1", "testTextBox").Focus();
             });
@@ -121,6 +124,23 @@ namespace KeyFu
             Thread.Sleep(400);
             fixture.tap(0x41);
             Assert.Equal("du", fixture.passedOf(0x41));
+
+            // A new handle gets a new trigger with the key and delay chosen, and the old trigger's
+            // hooks go with the old handle, even while the old trigger is still reachable.
+            triggerDoubleTapClass old = panel.trigger;
+            fixture.run(() =>
+            {
+                typeof(Control).GetMethod("RecreateHandle", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(panel, null);
+                Assert.Equal(0x41, panel.trigger.trgKey);
+                Assert.Equal(300u, panel.trigger.trgDelay);
+                fixture.find<ComboBox>("doubleTapControl1", "selectKeyComboBox").SelectedIndex = 0x44;
+                fixture.find<TextBox>("doubleTapControl1", "testTextBox").Focus();
+            });
+            Thread.Sleep(400);
+            fixture.clearPassed();
+            fixture.tap(0x41);
+            Assert.Equal("du", fixture.passedOf(0x41));
+            GC.KeepAlive(old);
         }
 
         [Fact]

@@ -134,10 +134,10 @@ namespace KeyFu
                     case WinAPI.WM_XBUTTONDOWN:
                         // Any X-button value above 1 maps to VK_XBUTTON2; 0 or 1 maps to
                         // VK_XBUTTON1.
-                        result = (ushort)((getXButtonValue() > 1) ? WinAPI.VK_XBUTTON2 : WinAPI.VK_XBUTTON1);
+                        result = (ushort)((getXButtonValue() > WinAPI.XBUTTON1) ? WinAPI.VK_XBUTTON2 : WinAPI.VK_XBUTTON1);
                         break;
                     case WinAPI.WM_XBUTTONUP:
-                        result = (ushort)((getXButtonValue() > 1) ? WinAPI.VK_XBUTTON2 : WinAPI.VK_XBUTTON1);
+                        result = (ushort)((getXButtonValue() > WinAPI.XBUTTON1) ? WinAPI.VK_XBUTTON2 : WinAPI.VK_XBUTTON1);
                         break;
                 }
             }

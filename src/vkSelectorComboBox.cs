@@ -59,7 +59,7 @@ namespace KeyFu
                 // Code 0 is what getVkCode returns for unmapped mouse messages such as moves; 1 is
                 // the left button, so clicking into the box does not change the selection.
                 if ((vkCode != 0) &&
-                    (vkCode != 1) &&
+                    (vkCode != WinAPI.VK_LBUTTON) &&
                     (!eventData.isKeyDown()))
                 {
                     this.SelectedIndex = vkCode;

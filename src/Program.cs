@@ -43,16 +43,12 @@ namespace KeyFu
 		/// </summary>
 		internal static bool raiseBoolEvent(object eventInstance, object[] parameters)
 		{
-			bool result = true;
-			result = (bool)raiseObjectEvent(eventInstance, parameters);
-			return result;
+			return (bool)raiseObjectEvent(eventInstance, parameters);
 
 		}
 		internal static int raiseIntEvent(object eventInstance, object[] parameters)
 		{
-			int result = 0;
-			result = (int)raiseObjectEvent(eventInstance, parameters);
-			return result;
+			return (int)raiseObjectEvent(eventInstance, parameters);
 		}
 
 		internal static void unloadUser32()

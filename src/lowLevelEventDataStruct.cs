@@ -114,22 +114,22 @@ namespace KeyFu
                 switch (wParam)
                 {
                     case WinAPI.WM_LBUTTONDOWN:
-                        result = (ushort)WinAPI.VK_LBUTTON;
+                        result = WinAPI.VK_LBUTTON;
                         break;
                     case WinAPI.WM_LBUTTONUP:
-                        result = (ushort)WinAPI.VK_LBUTTON;
+                        result = WinAPI.VK_LBUTTON;
                         break;
                     case WinAPI.WM_RBUTTONDOWN:
-                        result = (ushort)WinAPI.VK_RBUTTON;
+                        result = WinAPI.VK_RBUTTON;
                         break;
                     case WinAPI.WM_RBUTTONUP:
-                        result = (ushort)WinAPI.VK_RBUTTON;
+                        result = WinAPI.VK_RBUTTON;
                         break;
                     case WinAPI.WM_MBUTTONDOWN:
-                        result = (ushort)WinAPI.VK_MBUTTON;
+                        result = WinAPI.VK_MBUTTON;
                         break;
                     case WinAPI.WM_MBUTTONUP:
-                        result = (ushort)WinAPI.VK_MBUTTON;
+                        result = WinAPI.VK_MBUTTON;
                         break;
                     case WinAPI.WM_XBUTTONDOWN:
                         // Any X-button value above 1 maps to VK_XBUTTON2; 0 or 1 maps to
@@ -169,7 +169,7 @@ namespace KeyFu
 
             if (!eventType.Equals(WinAPI.WH_MOUSE_LL))
             {
-                result = ((kbData.flags & WinAPI.LLKHF_UP) <= 1);
+                result = ((kbData.flags & WinAPI.LLKHF_UP) == 0);
             }
             else
             {

@@ -130,12 +130,12 @@ namespace KeyFu
 		/// </summary>
 		private static void checkRegistry()
 		{
-			using (RegistryKey deskClrs = Registry.CurrentUser.OpenSubKey(@"Control Panel\Desktop", true))
+			using (RegistryKey desktopKey = Registry.CurrentUser.OpenSubKey(@"Control Panel\Desktop", true))
 			{
-				int readRegValue = (int)deskClrs.GetValue("LowLevelHooksTimeout", 0);
+				int readRegValue = (int)desktopKey.GetValue("LowLevelHooksTimeout", 0);
 				if (readRegValue < lowLevelHooksTimeout)
 				{
-					deskClrs.SetValue("LowLevelHooksTimeout", lowLevelHooksTimeout, RegistryValueKind.DWord);
+					desktopKey.SetValue("LowLevelHooksTimeout", lowLevelHooksTimeout, RegistryValueKind.DWord);
 					MessageBox.Show("KeyFu had to update the registry to allow a reasonable wait-time on low level keyboard and mouse hooks.  You will need to log out and back in, or just restart your computer for this change to take effect.", "Registry updated by KeyFu");
 				}
 			}

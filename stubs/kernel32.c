@@ -1,6 +1,6 @@
 /*
  * Stand-in for the parts of Windows' kernel32 that KeyFu calls, so that it runs under Mono on
- * Linux: Mono loads this as libkernel32.so for DllImport("kernel32.dll"). It is not Windows:
+ * Linux: Mono loads this as libkernel32.so for DllImport("kernel32"). It is not Windows:
  * LoadLibraryA opens lib<name>.so from the library path. libuser32.so sets its errors through
  * SetLastError here, so GetLastError sees them too.
  */
